@@ -33,7 +33,7 @@
                 }
                 
             }
-            HidePopUpHeader('<%= FT.GenericBL.ConfigManager.MY_PORTFOLIO %>');
+            HidePopUpHeader('<%= LORVETRO.GenericBL.ConfigManager.MY_PORTFOLIO %>');
 
             if (document.getElementById("PopUpOrFrame").value == 'FRAME')
                 document.getElementById("tphdr").style.display = 'none';

@@ -6,7 +6,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
+using System.Web.Services;
 using System.Drawing;
+using FTWebControl;
 using LORVETRO;
 using LORVETRO.GenericBL;
 using LORVETRO.TradingBL;
@@ -33,7 +35,32 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        
+        RefreshImageButton.ImageUrl = CachedSkinFolder + SkinConst.IMG_REFRESH_ALT_SKIN;
+        NoDataLabel.Text = NO_DATA_FOR_SELECTED_COMBO;
+        // The indexes follow the column order in the markup, so moving or adding a column there
+        // means renumbering these header assignments.
+        GridView1.Columns[0].HeaderText = COMPANY_NAME;
+        GridView1.Columns[1].HeaderText = LTP_CHANGE;
+        GridView1.Columns[2].HeaderText = QTY;
+        GridView1.Columns[3].HeaderText = AVG_BUY_PRICE;
+        GridView1.Columns[4].HeaderText = MKT_VAL_INVST_COST;
+        GridView1.Columns[5].HeaderText = UNREALIZED_GAIN_LOSS;
+        GridView1.Columns[6].HeaderText = DAYS_GAIN_LOSS;
+        // A plain Unit(20) is 20 pixels.
+        GridView1.Columns[1].FooterStyle.Height = new System.Web.UI.WebControls.Unit(20);
+        disclaimerURL = LORVETRO.GenericBL.ConfigManager.PORTFOLIO_DISCLAIMER;
+        ClientLogoImage.ImageUrl = CachedSkinFolder + "General/bg_clientlogo.png";
+        // The grid and the no-data label start hidden on every request; LoadPortfolio shows the
+        // one that applies.
+        GridView1.Visible = false;
+        NoDataLabel.Visible = true;
+        if (!IsPostBack)
+        {
+            // Set only on the first request, not on postbacks.
+            PFMenu.CurrentPage = "TabletHoldingView";
+        }
+        NoDataLabel.Visible = false; 
+        lnkDisclaimer.NavigateUrl = disclaimerURL;
 
         // Data is loaded only on the first visit. Postbacks rely on view state, and the refresh
         // button reloads explicitly.
@@ -96,11 +123,13 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
         {
             GridView1.DataSource = dt;
             GridView1.DataBind();
+            GridView1.Visible = true;
         }
         else
         {
             
             NoDataLabel.Text = "No Stocks Available";
+            NoDataLabel.Visible = true;
         }
 
         // The scroll handler is given the grid's client id so the script can find the grid it
@@ -112,6 +141,20 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
 
     protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e)
     {
+        if (e.Row.RowType == DataControlRowType.DataRow)
+        {
+            // RowIndex counts data rows from zero, so the first, third and fifth rows get grdRows.
+            // In the browser the header is row 0, so there those rows have odd indexes.
+            e.Row.CssClass = (e.Row.RowIndex % 2 == 0) ? "grdRows" : "grdAltRows";
+            e.Row.Attributes.Add("onmouseover", "javascript:this.className = 'grdhighlight';");
+            e.Row.Attributes.Add("onmouseout", "javascript:this.className=((this.rowIndex % 2==1) ? 'grdRows':'grdAltRows');");
+            e.Row.CssClass += " pfitem";
+        }
+        else if (e.Row.RowType == DataControlRowType.Header)
+        {
+            e.Row.CssClass += " pfhead";
+        }
+
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
             Label LastTradedPriceLabel = (Label)e.Row.FindControl("LastTradedPriceLabel");
@@ -186,8 +229,8 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
 
             ChangeDecimalPlaces(UnrealizedGainLossLabel, ref dUnrealizedGainLossLabel);
             ChangeColor(UnrealizedGainLossLabel, dUnrealizedGainLossLabel);
-            // The totals add the parsed value of each row. They do not use the text shown, which
-            // is rounded to two decimals.
+            // The totals add the value of each row as rounded to the two decimals shown, so the
+            // footer adds up the figures in the rows.
             totalGL = totalGL + dUnrealizedGainLossLabel;
             ((Label)e.Row.FindControl("UnrealizedGainLossLabel")).Text = Convert.ToDouble(dUnrealizedGainLossLabel).ToString("0.00");
 
@@ -351,8 +394,10 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
 
     }
 
+    //Rounds the value to the two decimals that the grid shows
     public void ChangeDecimalPlaces(Label LabelToChange, ref double Value)
     {
+        Value = Math.Round(Value, 2, MidpointRounding.AwayFromZero);
     }
 
     #endregion
