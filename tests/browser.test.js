@@ -38,6 +38,9 @@ test('job 6: the header stays in view while the grid scrolls, and the page names
         await page.mouse.move(0, 0);
         assert.strictEqual(await first.getAttribute('class'), 'grdRows');
 
+        await Promise.all([page.waitForNavigation(), page.evaluate(() => RelaodPortfolio())]);
+        assert.strictEqual(await page.locator('#GridView1 tr.pfitem').count(), 25);
+
         const [disclaimer] = await Promise.all([page.waitForEvent('popup'), page.click('#lnkDisclaimer')]);
         await disclaimer.waitForLoadState();
         assert.strictEqual(await disclaimer.title(), 'Disclaimer');

@@ -73,8 +73,13 @@ test('job 3: Refresh reloads the holdings, and an error while refreshing is logg
 
     const log = path.join(__dirname, '..', 'src', 'App_Data', 'Portfolio.log');
     const logged = fs.existsSync(log) ? fs.readFileSync(log, 'utf8').length : 0;
-    sql("UPDATE holding SET last_traded_price = 'NaN' WHERE user_id = 103");
-    const failed = await visitor.refresh(refreshed);
+    sql('ALTER TABLE holding RENAME TO holding_away');
+    let failed;
+    try {
+        failed = await visitor.refresh(refreshed);
+    } finally {
+        sql('ALTER TABLE holding_away RENAME TO holding');
+    }
     assert.strictEqual(failed.status, 200);
     assert.match(failed.html, /id="lnkDisclaimer"/);
     assert.match(fs.readFileSync(log, 'utf8').slice(logged), /PortfolioNavigator.ascx\tlnkHoldingPortfolio_Click\tSystem.Exception: HoldingPortfolio/);

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Messaging;
 using Npgsql;
@@ -20,7 +21,8 @@ namespace LORVETRO.TradingBL
 
         /// <summary>
         /// Sends the user's request to the RMS server through the queue at msmqPath. Answers "Y"
-        /// when the request was sent and "N" when the queue cannot be reached.
+        /// when the request was sent and "N" when the queue cannot be reached (under Mono a lost
+        /// broker connection surfaces as the broker client's own exception, not MessageQueueException).
         /// </summary>
         public static string GenerateRMSQSRequest(string conString, int userId, int groupId, string userCode, string groupCode, int requestType, string msmqPath, int managerVersion)
         {
@@ -32,7 +34,7 @@ namespace LORVETRO.TradingBL
                 }
                 return "Y";
             }
-            catch (MessageQueueException)
+            catch (Exception)
             {
                 return "N";
             }
