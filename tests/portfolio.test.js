@@ -11,7 +11,7 @@ test('job 1: the grid lists the holdings with their figures and a total row', as
     holdings(101, [
         ['Alpha Ltd', 'NSE', 10, 100, 110.5, 105.25],
         ['Beta Corp', 'BSE', 5, 200, 190.1, 195],
-        ['Gamma Inc', 'NSE', 20, 50, 'NULL', 'NULL'],
+        ['Gamma Inc', 'NSE', 20, 50, null, null],
     ]);
     const { html } = await new Visitor().signIn(101);
 

@@ -3,16 +3,20 @@ const { execFileSync } = require('node:child_process');
 
 const site = process.env.SITE || 'http://127.0.0.1:8080/';
 
-function sql(text) {
-    execFileSync('psql', ['-q', '-v', 'ON_ERROR_STOP=1', '-h', '127.0.0.1', '-U', 'portfolio', '-d', 'portfolio', '-c', text],
-        { env: { ...process.env, PGPASSWORD: 'portfolio' } });
+// Runs SQL in which each :'name' stands for a value given in vars.
+function sql(text, vars = {}) {
+    const set = Object.entries(vars).flatMap(([name, value]) => ['-v', `${name}=${value ?? ''}`]);
+    execFileSync('psql', ['-q', '-v', 'ON_ERROR_STOP=1', ...set, '-h', '127.0.0.1', '-U', 'portfolio', '-d', 'portfolio'],
+        { input: text, env: { ...process.env, PGPASSWORD: 'portfolio' } });
 }
 
-// Replaces the user's holdings: each is [company, exchange, quantity, average price, last price, previous close].
+// Replaces the user's holdings: each is [company, exchange, quantity, average price, last price, previous close],
+// a price that is not known yet given as null.
 function holdings(userId, rows) {
-    sql(`DELETE FROM holding WHERE user_id = ${userId}`);
+    sql("DELETE FROM holding WHERE user_id = :'user'", { user: userId });
     for (const [company, exchange, qty, avg, ltp, close] of rows) {
-        sql(`INSERT INTO holding VALUES (${userId}, 1, '${company}', '${exchange}', ${qty}, ${avg}, ${ltp}, ${close})`);
+        sql("INSERT INTO holding VALUES (:'user', 1, :'company', :'exchange', :'qty', :'avg', NULLIF(:'ltp', '')::numeric, NULLIF(:'close', '')::numeric)",
+            { user: userId, company, exchange, qty, avg, ltp, close });
     }
 }
 
