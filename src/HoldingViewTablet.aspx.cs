@@ -147,7 +147,7 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
             // In the browser the header is row 0, so there those rows have odd indexes.
             e.Row.CssClass = (e.Row.RowIndex % 2 == 0) ? "grdRows" : "grdAltRows";
             e.Row.Attributes.Add("onmouseover", "javascript:this.className = 'grdhighlight';");
-            e.Row.Attributes.Add("onmouseout", "javascript:this.className=((this.rowIndex % 2==1) ? 'grdRows':'grdAltRows');");
+            e.Row.Attributes.Add("onmouseout", "javascript:this.className=((this.rowIndex % 2==1) ? 'grdRows pfitem':'grdAltRows pfitem');");
             e.Row.CssClass += " pfitem";
         }
         else if (e.Row.RowType == DataControlRowType.Header)

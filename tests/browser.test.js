@@ -36,7 +36,7 @@ test('job 6: the header stays in view while the grid scrolls, and the page names
         await first.hover();
         assert.strictEqual(await first.getAttribute('class'), 'grdhighlight');
         await page.mouse.move(0, 0);
-        assert.strictEqual(await first.getAttribute('class'), 'grdRows');
+        assert.strictEqual(await first.getAttribute('class'), 'grdRows pfitem');
 
         await Promise.all([page.waitForNavigation(), page.evaluate(() => RelaodPortfolio())]);
         assert.strictEqual(await page.locator('#GridView1 tr.pfitem').count(), 25);
