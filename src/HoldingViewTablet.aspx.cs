@@ -160,7 +160,7 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
             Label LastTradedPriceLabel = (Label)e.Row.FindControl("LastTradedPriceLabel");
             if (!string.IsNullOrEmpty(LastTradedPriceLabel.Text) && !double.IsNaN(Convert.ToDouble(LastTradedPriceLabel.Text)))
             {
-                ((Label)e.Row.FindControl("LastTradedPriceLabel")).Text = Convert.ToDouble(LastTradedPriceLabel.Text).ToString("0.00");
+                LastTradedPriceLabel.Text = Convert.ToDouble(LastTradedPriceLabel.Text).ToString("0.00");
             }
 
             Label PercentChangeLabel = (Label)e.Row.FindControl("PercentChangeLabel");
@@ -169,7 +169,7 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
             double dPercentChangeLabel = 0;
             if (!string.IsNullOrEmpty(PercentChangeLabel.Text))
             {
-                dPercentChangeLabel = Convert.ToDouble((PercentChangeLabel.Text));
+                dPercentChangeLabel = Convert.ToDouble(PercentChangeLabel.Text);
             }
 
 
@@ -177,8 +177,7 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
             // added.
             if (dPercentChangeLabel > 0)
             {
-                PercentChangeLabel.Text = "+" + Convert.ToDouble(dPercentChangeLabel).ToString("0.00");
-                ((Label)e.Row.FindControl("PercentChangeLabel")).Text = PercentChangeLabel.Text;
+                PercentChangeLabel.Text = "+" + dPercentChangeLabel.ToString("0.00");
             }
 
             Label ActualChangeLabel = (Label)e.Row.FindControl("ActualChangeLabel");
@@ -194,7 +193,7 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
             ChangeDecimalPlaces(ActualChangeLabel, ref dActualChangeLabel);
             ChangeColor(ActualChangeLabel, dActualChangeLabel);
 
-            ((Label)e.Row.FindControl("ActualChangeLabel")).Text = Convert.ToDouble(dActualChangeLabel).ToString("0.00");
+            ActualChangeLabel.Text = dActualChangeLabel.ToString("0.00");
 
             Label AverageBuyPriceLabel = (Label)e.Row.FindControl("AverageBuyPriceLabel");
             double dAverageBuyPriceLabel = 0;
@@ -206,7 +205,7 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
 
 
             ChangeDecimalPlaces(AverageBuyPriceLabel, ref dAverageBuyPriceLabel);
-            ((Label)e.Row.FindControl("AverageBuyPriceLabel")).Text = Convert.ToDouble(dAverageBuyPriceLabel).ToString("0.00");
+            AverageBuyPriceLabel.Text = dAverageBuyPriceLabel.ToString("0.00");
 
 
             Label PercentUnrealizedLabel = (Label)e.Row.FindControl("PercentUnrealizedLabel");
@@ -218,7 +217,7 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
 
 
             ChangeDecimalPlaces(PercentUnrealizedLabel, ref dPercentUnrealizedLabel);
-            ((Label)e.Row.FindControl("PercentUnrealizedLabel")).Text = Convert.ToDouble(dPercentUnrealizedLabel).ToString("0.00");
+            PercentUnrealizedLabel.Text = dPercentUnrealizedLabel.ToString("0.00");
 
             Label UnrealizedGainLossLabel = (Label)e.Row.FindControl("UnrealizedGainLossLabel");
             double dUnrealizedGainLossLabel = 0;
@@ -232,7 +231,7 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
             // The totals add the value of each row as rounded to the two decimals shown, so the
             // footer adds up the figures in the rows.
             totalGL = totalGL + dUnrealizedGainLossLabel;
-            ((Label)e.Row.FindControl("UnrealizedGainLossLabel")).Text = Convert.ToDouble(dUnrealizedGainLossLabel).ToString("0.00");
+            UnrealizedGainLossLabel.Text = dUnrealizedGainLossLabel.ToString("0.00");
 
             Label DailyGainLossLabel = (Label)e.Row.FindControl("DailyGainLossLabel");
             double dDailyGainLossLabel = 0;
@@ -244,7 +243,7 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
             ChangeDecimalPlaces(DailyGainLossLabel, ref dDailyGainLossLabel);
             ChangeColor(DailyGainLossLabel, dDailyGainLossLabel);
             totalDailyGL = totalDailyGL + dDailyGainLossLabel;
-            ((Label)e.Row.FindControl("DailyGainLossLabel")).Text = Convert.ToDouble(dDailyGainLossLabel).ToString("0.00");
+            DailyGainLossLabel.Text = dDailyGainLossLabel.ToString("0.00");
 
             Label QuantityLabel = (Label)e.Row.FindControl("QuantityLabel");
             double dTotalQuantity = 0;
@@ -266,7 +265,7 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
 
             ChangeDecimalPlaces(CurrentMktValLabel, ref dCrntMktVal);
             totalCrntMktVal = totalCrntMktVal + dCrntMktVal;
-            ((Label)e.Row.FindControl("CurrentMarketValueLabel")).Text = Convert.ToDouble(dCrntMktVal).ToString("0.00");
+            CurrentMktValLabel.Text = dCrntMktVal.ToString("0.00");
 
             Label InvestmentCostLabel = (Label)e.Row.FindControl("InvestmentCostLabel");
             double dInvstCost = 0;
@@ -277,7 +276,7 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
 
             ChangeDecimalPlaces(InvestmentCostLabel, ref dInvstCost);
             totalInvstCost = totalInvstCost + dInvstCost;
-            ((Label)e.Row.FindControl("InvestmentCostLabel")).Text = Convert.ToDouble(dInvstCost).ToString("0.00");
+            InvestmentCostLabel.Text = dInvstCost.ToString("0.00");
 
             
             System.Web.UI.WebControls.Image img1 = (System.Web.UI.WebControls.Image)e.Row.FindControl("ImageLabel");
