@@ -370,25 +370,20 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
     //Image differentiation for Positive(uparrow),Negative(downarrow), Zero(equal) values
     public void ChangeImage(System.Web.UI.WebControls.Image ImageToChange, double Value)
     {
-        string imageurl = string.Empty;
-
         if (Value < 0)
         {
-            imageurl = LORVETRO.BasePage.IMAGESFolder + "downarrow.gif";
-            ImageToChange.ImageUrl = imageurl;
+            ImageToChange.ImageUrl = LORVETRO.BasePage.IMAGESFolder + "downarrow.gif";
             ImageToChange.Visible = true;
         }
         else if (Value > 0)
         {
-            imageurl = LORVETRO.BasePage.IMAGESFolder + "uparrow.gif";
             ImageToChange.Visible = true;
-            ImageToChange.ImageUrl = imageurl;
+            ImageToChange.ImageUrl = LORVETRO.BasePage.IMAGESFolder + "uparrow.gif";
         }
         else
         {
-            imageurl = LORVETRO.BasePage.IMAGESFolder + "Aeq.gif";
             ImageToChange.Visible = true;
-            ImageToChange.ImageUrl = imageurl;
+            ImageToChange.ImageUrl = LORVETRO.BasePage.IMAGESFolder + "Aeq.gif";
         }
 
     }
