@@ -403,18 +403,18 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
             string strMenuId = string.Empty;
             if (Request.QueryString["MenuId"] != null)
             {
-                strMenuId = "?MenuId=" + Request.QueryString["MenuId"].ToString();
+                strMenuId = "?MenuId=" + Request.QueryString["MenuId"];
             }
             if (Request.QueryString["FromSL"] != null)
             {
                 if (!string.IsNullOrEmpty(strMenuId))
                 {
-                    strMenuId = strMenuId + "&FromSL=" + Request.QueryString["FromSL"].ToString();
+                    strMenuId = strMenuId + "&FromSL=" + Request.QueryString["FromSL"];
 
                 }
                 else
                 {
-                    strMenuId = "?FromSL=" + Request.QueryString["FromSL"].ToString();
+                    strMenuId = "?FromSL=" + Request.QueryString["FromSL"];
                 }
             }
 
