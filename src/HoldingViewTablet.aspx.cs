@@ -246,15 +246,15 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
             DailyGainLossLabel.Text = dDailyGainLossLabel.ToString("0.00");
 
             Label QuantityLabel = (Label)e.Row.FindControl("QuantityLabel");
-            double dTotalQuantity = 0;
+            double dQuantity = 0;
             if (!string.IsNullOrEmpty(QuantityLabel.Text) && !double.IsNaN(Convert.ToDouble(QuantityLabel.Text)))
             {
-                dTotalQuantity = Convert.ToDouble(QuantityLabel.Text);
+                dQuantity = Convert.ToDouble(QuantityLabel.Text);
             }
 
             // Quantity is summed but never reformatted, so the row keeps its bound text. The
             // footer prints the raw double sum.
-            totalQty = totalQty + dTotalQuantity;
+            totalQty = totalQty + dQuantity;
 
             Label CurrentMktValLabel = (Label)e.Row.FindControl("CurrentMarketValueLabel");
             double dCrntMktVal = 0;
