@@ -1,4 +1,4 @@
-// Job 6 in headless Chromium: the page's script keeps the grid's header in view while the grid scrolls.
+// In headless Chromium: the page's script keeps the grid's header in view while the grid scrolls.
 const test = require('node:test');
 const assert = require('node:assert');
 const { chromium } = require('playwright-core');
@@ -6,7 +6,7 @@ const { site, holdings } = require('./site');
 
 const unusedScripts = ['NetPosition.js', 'registrationJS.js', 'Constants.js', 'Global.js', 'jquery.simplemodal.js', 'Function.js'];
 
-test('job 6: the header stays in view while the grid scrolls, and the page names the window', async () => {
+test('the header stays in view while the grid scrolls, and the page names the window', async () => {
     holdings(106, Array.from({ length: 25 }, (_, i) => [`Company ${String(i).padStart(2, '0')}`, 'NSE', 1, 10, 11, 10]));
     const browser = await chromium.launch({
         executablePath: '/usr/bin/chromium',

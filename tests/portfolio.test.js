@@ -1,4 +1,4 @@
-// Jobs 1 to 5 over HTTP against the started site, signed in through the sign-in stand-in.
+// The page over HTTP against the started site, signed in through the sign-in stand-in.
 const test = require('node:test');
 const assert = require('node:assert');
 const fs = require('node:fs');
@@ -7,7 +7,7 @@ const { sql, holdings, Visitor, label } = require('./site');
 
 const footer = html => html.match(/<tr class="grdFooter[^>]*>([\s\S]*?)<\/tr>/)[1];
 
-test('job 1: the grid lists the holdings with their figures and a total row', async () => {
+test('the grid lists the holdings with their figures and a total row', async () => {
     holdings(101, [
         ['Alpha Ltd', 'NSE', 10, 100, 110.5, 105.25],
         ['Beta Corp', 'BSE', 5, 200, 190.1, 195],
@@ -48,7 +48,7 @@ test('job 1: the grid lists the holdings with their figures and a total row', as
     assert.match(total, /style="color:Green;">28.00</);
 });
 
-test('job 2: nobody signed in, or no holdings, shows "No Stocks Available" and no grid', async () => {
+test('nobody signed in, or no holdings, shows "No Stocks Available" and no grid', async () => {
     holdings(102, []);
     for (const page of [await new Visitor().open('HoldingViewTablet.aspx'), await new Visitor().signIn(102)]) {
         assert.strictEqual(page.status, 200);
@@ -57,7 +57,7 @@ test('job 2: nobody signed in, or no holdings, shows "No Stocks Available" and n
     }
 });
 
-test('job 3: Refresh reloads the holdings, and an error while refreshing is logged', async () => {
+test('Refresh reloads the holdings, and an error while refreshing is logged', async () => {
     holdings(103, [['Delta Ltd', 'NSE', 4, 10, 12, 11], ['Echo Ltd', 'BSE', 2, 30, 25, 26]]);
     const visitor = new Visitor();
     const first = await visitor.signIn(103);
@@ -85,7 +85,7 @@ test('job 3: Refresh reloads the holdings, and an error while refreshing is logg
     assert.match(fs.readFileSync(log, 'utf8').slice(logged), /PortfolioNavigator.ascx\tlnkHoldingPortfolio_Click\tSystem.Exception: HoldingPortfolio/);
 });
 
-test('job 4: MenuId or FromSL marks the page POPUP, else FRAME', async () => {
+test('MenuId or FromSL marks the page POPUP, else FRAME', async () => {
     const mark = async query => (await new Visitor().open('HoldingViewTablet.aspx' + query)).html
         .match(/id="PopUpOrFrame" type="hidden" value="(\w+)"/)[1];
     assert.strictEqual(await mark('?MenuId=12'), 'POPUP');
@@ -93,7 +93,7 @@ test('job 4: MenuId or FromSL marks the page POPUP, else FRAME', async () => {
     assert.strictEqual(await mark(''), 'FRAME');
 });
 
-test('job 5: headers, logo, disclaimer link, navigator and Refresh button', async () => {
+test('headers, logo, disclaimer link, navigator and Refresh button', async () => {
     holdings(105, [['Foxtrot Ltd', 'NSE', 1, 10, 10, 10]]);
     const { html } = await new Visitor().signIn(105);
     assert.deepStrictEqual([...html.matchAll(/<th [^>]*>(.*?)<\/th>/g)].map(m => m[1]), ['Company Name', 'LTP & Change',
