@@ -279,9 +279,9 @@ public partial class HoldingPortfolio : LORVETRO.BasePage
             InvestmentCostLabel.Text = dInvstCost.ToString("0.00");
 
             
-            System.Web.UI.WebControls.Image img1 = (System.Web.UI.WebControls.Image)e.Row.FindControl("ImageLabel");
+            System.Web.UI.WebControls.Image ArrowImage = (System.Web.UI.WebControls.Image)e.Row.FindControl("ImageLabel");
             // The arrow follows the absolute price change, not either of the gain or loss columns.
-            ChangeImage(img1, dActualChangeLabel);
+            ChangeImage(ArrowImage, dActualChangeLabel);
 
 
         }
